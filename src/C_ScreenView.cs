@@ -63,10 +63,13 @@ namespace UC_Dynamic
                 // cannot be requested.
                 if (In_Left == 0 && In_Top == 0)
                 {
-                    if (!double.IsNaN(In_Window.ActualWidth) && !(double.IsNaN(In_Window.ActualHeight)))
+                    // Before the window is shown its actual sizes are 0, so the set sizes are used.
+                    double WindowWidth = In_Window.ActualWidth > 0 ? In_Window.ActualWidth : In_Window.Width;
+                    double WindowHeight = In_Window.ActualHeight > 0 ? In_Window.ActualHeight : In_Window.Height;
+                    if (!double.IsNaN(WindowWidth) && !(double.IsNaN(WindowHeight)))
                     {
-                        In_Window.Left = (SystemParameters.WorkArea.Width - In_Window.ActualWidth) / 2;
-                        In_Window.Top = (SystemParameters.WorkArea.Height - In_Window.ActualHeight) / 2;
+                        In_Window.Left = SystemParameters.WorkArea.Left + (SystemParameters.WorkArea.Width - WindowWidth) / 2;
+                        In_Window.Top = SystemParameters.WorkArea.Top + (SystemParameters.WorkArea.Height - WindowHeight) / 2;
                     }
                 }
                 else

@@ -111,7 +111,7 @@ namespace UC_Dynamic
             catch (Exception)
             {
                 //Default app Img
-                resource_Img.Source = new Uri(@"pack://application:,,,/UC_Base Module;Component/Resources/Img/Gaming.xaml", UriKind.Relative);
+                resource_Img.Source = new Uri(@"pack://application:,,,/UC_Base Module;Component/Resources/Img/Gaming.xaml", UriKind.RelativeOrAbsolute);
             }
 
             Application.Current.Resources.MergedDictionaries.Add(resource_Img);

@@ -30,7 +30,7 @@ namespace UC_Dynamic
 
             {
                 // Resizes again whenever the display settings change, so the window follows
-                // resolution or scaling changes.
+                // resolution or scaling changes, until Window_Closing removes the handler.
                 Microsoft.Win32.SystemEvents.DisplaySettingsChanged += new EventHandler(SystemEvents_DisplaySettingsChanged);
             }      
 
@@ -76,11 +76,11 @@ namespace UC_Dynamic
             if (bActive == false)
             {
                 // Windows are matched by type name, so every open window of this type or the
-                // owner's type is moved here. Each one is also left Topmost.
+                // owner's type (when there is an owner) is moved here. Each one is also left Topmost.
                 foreach (Window item in Application.Current.Windows)
                 {
                     if (item.GetType().Name == DataCenter._W_PopContent.GetType().Name ||
-                        item.GetType().Name == DataCenter._W_PopContent.Owner.GetType().Name)
+                        item.GetType().Name == DataCenter._W_PopContent.Owner?.GetType().Name)
                     {
                         if (item != null)
                         {
@@ -100,7 +100,7 @@ namespace UC_Dynamic
 
         private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-
+            Microsoft.Win32.SystemEvents.DisplaySettingsChanged -= SystemEvents_DisplaySettingsChanged;
         }
 
         #region//Set WindowMenu and Close

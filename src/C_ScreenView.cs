@@ -32,7 +32,7 @@ namespace UC_Dynamic
 
             double DesktopHeight = SystemParameters.WorkArea.Height / 2160 * Height;       //Device Full Screen 
             double DesktopHeight_Real = DesktopHeight * CutMultiplier;
-            double DesktopWidth = (double)Width / (double)Height * DesktopHeight_Real;
+            double DesktopWidth = Width / Height * DesktopHeight_Real;
 
             // Too wide for the work area: width is clamped and height recomputed from the ratio.
             // Example: 1493 wide on a 1280-wide work area becomes 1280x720.
@@ -41,7 +41,7 @@ namespace UC_Dynamic
                 double CutMultiplierNew = SystemParameters.WorkArea.Width / DesktopWidth;
 
                 DesktopWidth = DesktopWidth * CutMultiplierNew;
-                DesktopHeight_Real = DesktopWidth / ((double)Width / (double)Height);
+                DesktopHeight_Real = DesktopWidth / (Width / Height);
             }
 
             if (In_Window != null)

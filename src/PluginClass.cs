@@ -99,7 +99,7 @@ namespace UC_Dynamic
                 if (0 == C_API.CompareBytes(SourceData, DataCenter.CMD_SendUWP_Version, 0, 8))
                 {
                     // The whole buffer is echoed to this component before the version is parsed.
-                    C_Client.SendData((int)DataCenter.ComponentID, SourceData);
+                    C_Client.SendData(DataCenter.ComponentID, SourceData);
 
                     byte[] Data_Version = new byte[SourceData.Length - 8];
                     Array.Copy(SourceData, 8, Data_Version, 0, Data_Version.Length);

@@ -1,5 +1,4 @@
 using System.Windows;
-using System.Windows.Media;
 
 namespace UC_Dynamic
 {
@@ -10,10 +9,7 @@ namespace UC_Dynamic
         /// </summary>
         public static void InitScreenDPI(Window In_Window)
         {
-            Matrix transformToDevice;
-            var source = PresentationSource.FromVisual(In_Window);
-            transformToDevice = source.CompositionTarget.TransformToDevice;
-            ScreenDPI = transformToDevice.M11;
+            ScreenDPI = PresentationSource.FromVisual(In_Window).CompositionTarget.TransformToDevice.M11;
         }
         internal static double ScreenDPI = 1.0;        //DPI = 1.0 (Standard) 200% = 2.0*1.0 ,300% = 3.0*1.0
 

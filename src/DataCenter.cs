@@ -1,6 +1,4 @@
 using CS_CommonAPI;
-using System.Windows.Interop;
-using static UC_Dynamic.UC_SC_MainWindow;
 
 namespace UC_Dynamic
 {

@@ -105,7 +105,7 @@ namespace UC_Dynamic
                     Array.Copy(SourceData, 8, Data_Version, 0, Data_Version.Length);
                     // The bytes after the 8-byte header are read as UTF-8 version text.
                     // Version.Parse throws if that text is empty or malformed.
-                    Version ret = Version.Parse(Encoding.UTF8.GetString(Data_Version));
+                    Version.Parse(Encoding.UTF8.GetString(Data_Version));
                 }
                 else if (0 == C_API.CompareBytes(SourceData, DataCenter.CheckBox_ExpandSwitch_Checked, 0, 8))
                 {

@@ -104,9 +104,9 @@ namespace UC_Dynamic
             try
             {
                 if (DataCenter.PlatformInfo.IsPrestige)
-                    resource_Img.Source = new Uri(string.Format("pack://application:,,,/UC_Super_Charger;Component/Resources/Img/CreateCenter.xaml"), UriKind.RelativeOrAbsolute);
+                    resource_Img.Source = new Uri("pack://application:,,,/UC_Super_Charger;Component/Resources/Img/CreateCenter.xaml", UriKind.RelativeOrAbsolute);
                 else
-                    resource_Img.Source = new Uri(string.Format("pack://application:,,,/UC_Super_Charger;Component/Resources/Img/Gaming.xaml"), UriKind.RelativeOrAbsolute);
+                    resource_Img.Source = new Uri("pack://application:,,,/UC_Super_Charger;Component/Resources/Img/Gaming.xaml", UriKind.RelativeOrAbsolute);
             }
             catch (Exception)
             {

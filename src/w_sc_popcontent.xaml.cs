@@ -1,4 +1,3 @@
-using CS_CommonAPI;
 using System;
 using System.Linq;
 using System.Windows;
@@ -22,11 +21,10 @@ namespace UC_Dynamic
         public W_SC_PopContent()
         {
             InitializeComponent();
-            DataCenter._W_PopContent = null;
             DataCenter._W_PopContent = this;
             C_ScreenView.TransferWindowSize(DataCenter._W_PopContent, 3264, 1836);
 
-            DataCenter._W_PopContent.Owner = Application.Current.Windows.OfType<Window>().SingleOrDefault(x => x.IsActive); ;
+            DataCenter._W_PopContent.Owner = Application.Current.Windows.OfType<Window>().SingleOrDefault(x => x.IsActive);
 
             {
                 // Resizes again whenever the display settings change, so the window follows
@@ -131,7 +129,7 @@ namespace UC_Dynamic
                 // Other system commands pass through.
                 handled = ((sc & 0xFFF0) == DataCenter.SC_KEYMENU);
             }
-            return new IntPtr(1); ;
+            return new IntPtr(1);
         }
         private static int LOWORD(int n)
         {

@@ -32,7 +32,6 @@ namespace UC_Dynamic
                 Microsoft.Win32.SystemEvents.DisplaySettingsChanged += new EventHandler(SystemEvents_DisplaySettingsChanged);
             }      
 
-            //Additional Code, Fix Programs: LocationChanged
             LocationChanged += Window_LocationChanged;
         }
 
@@ -47,20 +46,19 @@ namespace UC_Dynamic
         /// </summary>
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            //Additional Code, Fix Programs: LocationChanged
             bActive = true;
             {
-                var Owner = Application.Current.Windows.OfType<Window>().FirstOrDefault();
+                var FirstWindow = Application.Current.Windows.OfType<Window>().FirstOrDefault();
 
-                if (Owner != null)
+                if (FirstWindow != null)
                 {
-                    DataCenter._W_PopContent.Top = Owner.Top;
-                    DataCenter._W_PopContent.Left = Owner.Left;
+                    DataCenter._W_PopContent.Top = FirstWindow.Top;
+                    DataCenter._W_PopContent.Left = FirstWindow.Left;
 
                     // Setting Topmost on and then off raises a window to the front without leaving
-                    // it always on top. The owner goes first, so this window ends above it.
-                    Owner.Topmost = true;
-                    Owner.Topmost = false;
+                    // it always on top. The first window goes first, so this window ends above it.
+                    FirstWindow.Topmost = true;
+                    FirstWindow.Topmost = false;
 
                     Topmost = true;
                     Topmost = false;
@@ -70,7 +68,6 @@ namespace UC_Dynamic
         }
         private void Window_LocationChanged(object sender, EventArgs e)
         {
-            //Additional Code, Fix Programs: LocationChanged
             if (bActive == false)
             {
                 // Windows are matched by type name, so every open window of this type or the

@@ -22,7 +22,7 @@ namespace UC_Dynamic
         #region -- 2. 回應自己是什麼元件 --
         public string ComponentName()
         {
-           return DataCenter.ComponentName;
+            return DataCenter.ComponentName;
         }
         #endregion
 
@@ -36,15 +36,15 @@ namespace UC_Dynamic
         #region -- 3-2. 回應自己有幾個頁面(?) --
         public string[] DisplayName()
         {
-                uint platform_LCID = DataCenter.PlatformInfo.OS_LCID;
-                // Only this one LCID gets the Chinese name. Every other language gets the English
-                // one.
-                if (platform_LCID == (uint)E_PLID.zh_TW_2052)
-                {
-                    DataCenter.DisplayName = new string[] { "快充" };
-                }
+            uint platform_LCID = DataCenter.PlatformInfo.OS_LCID;
+            // Only this one LCID gets the Chinese name. Every other language gets the English
+            // one.
+            if (platform_LCID == (uint)E_PLID.zh_TW_2052)
+            {
+                DataCenter.DisplayName = new string[] { "快充" };
+            }
             else
-                {
+            {
                 DataCenter.DisplayName = new string[] { "Super Charger" };
             }
             return DataCenter.DisplayName;
